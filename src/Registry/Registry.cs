@@ -31,7 +31,7 @@ namespace SetUp.Helpers.Registry
 
     public void WriteRegistryValue(string key, string value)
     {
-      WriteRegistryValue(key, (object)value, RegistryValueKind.String);
+      WriteRegistryValue(key, value, RegistryValueKind.String);
     }
 
     public void WriteRegistryValue(string key, object value, RegistryValueKind kind)
